@@ -14,6 +14,7 @@ namespace SerialTransfer
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            new Entrance().ShowDialog();
             Application.Run(new MainForm());
         }
     }

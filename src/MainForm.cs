@@ -223,7 +223,8 @@ namespace SerialTransfer
                         Byte[] buf = new Byte[ComPort.BytesToRead];
                         lastresp += ComPort.BytesToRead;
                         Int32 blen = ComPort.BytesToRead;
-                        ComPort.Read(buf, 0, ComPort.BytesToRead);
+                        // Under Mono a read of no bytes waits for data, so nothing is read then.
+                        if (blen > 0) ComPort.Read(buf, 0, ComPort.BytesToRead);
                         if (blen > 0) resp.Add(buf);
                         foreach (Byte b in buf)
                         {

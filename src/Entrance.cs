@@ -46,8 +46,8 @@ namespace SerialTransfer
         private void sendButton_Click(object sender, EventArgs e)
         {
             // Only emptiness is checked here. The length and digits of the phone number are left
-            // to the mask.
-            if(wifiPasswordTextBox.Text == "" || phoneNumberTextBox.Text == "")
+            // to the mask, whose Text holds its leading literal "5" even when nothing was typed.
+            if(wifiPasswordTextBox.Text == "" || phoneNumberTextBox.MaskedTextProvider.AssignedEditPositionCount == 0)
             {
                 MessageBox.Show("Lütfen alanların tamamını doldurunuz!");
                 return;

@@ -194,7 +194,7 @@ namespace SerialTransfer
                             logbuilder.Append(Environment.NewLine);
 
                             Offset += F2;
-                            progress.Value = Math.Min(100, 100*Offset / buffer.Length);
+                            progress.Value = Math.Min(100, 100*(F1+Offset) / buffer.Length);
                         } while (!Fin);
                     }
 

@@ -81,23 +81,18 @@ namespace System.Management
             string classFile = query.Groups[1].Value + ".txt";
             if (!File.Exists(classFile))
                 throw new ManagementException("Invalid class");
+            // Name is the one property an instance has.
+            if (query.Groups[2].Success && !string.Equals(query.Groups[3].Value, "Name", StringComparison.OrdinalIgnoreCase))
+                throw new ManagementException("Invalid query");
             Regex like = query.Groups[2].Success ? new Regex("^" + LikeToRegex(query.Groups[4].Value) + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline) : null;
 
             List<ManagementObject> found = new List<ManagementObject>();
             foreach (string line in File.ReadAllLines(classFile))
             {
-                if (line == "")
+                if (line == "" || (like != null && !like.IsMatch(line)))
                     continue;
                 Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 properties["Name"] = line;
-                if (like != null)
-                {
-                    object value;
-                    if (!properties.TryGetValue(query.Groups[3].Value, out value))
-                        throw new ManagementException("Invalid query");
-                    if (!like.IsMatch(value.ToString()))
-                        continue;
-                }
                 found.Add(new ManagementObject(properties));
             }
             return new ManagementObjectCollection(found);

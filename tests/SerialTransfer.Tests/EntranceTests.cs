@@ -115,7 +115,7 @@ namespace SerialTransfer.Tests
             if (manual)
             {
                 Field<RadioButton>(entrance, "ManuelRadioButton").PerformClick();
-                Field<TextBox>(entrance, "ManuelTextBox").Text = "Cafe";
+                Field<TextBox>(entrance, "ManuelTextBox").Text = wifiName;
             }
             Field<TextBox>(entrance, "wifiPasswordTextBox").Text = "secret";
             Field<MaskedTextBox>(entrance, "phoneNumberTextBox").Text = "5325552233";

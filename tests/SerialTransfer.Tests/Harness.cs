@@ -53,10 +53,10 @@ namespace SerialTransfer.Tests
 
         public static T Field<T>(object owner, string name)
         {
-            Type type = owner.GetType();
-            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-                type = type.BaseType;
-            return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            FieldInfo field = null;
+            for (Type type = owner.GetType(); field == null; type = type.BaseType)
+                field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            return (T)field.GetValue(owner);
         }
 
         /// <summary>

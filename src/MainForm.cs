@@ -127,7 +127,15 @@ namespace SerialTransfer
         {
             if (File.Exists(tbFile.Text))
             {
-                if (!ComPort.IsOpen) ComPort.Open();
+                try
+                {
+                    if (!ComPort.IsOpen) ComPort.Open();
+                }
+                catch (Exception Exc)
+                {
+                    MessageBox.Show("Возникла ошибка: " + Exc.Message, "Ошибка!");
+                    return;
+                }
                 Thread.Sleep(100);
 
                 FileInfo file = new FileInfo(tbFile.Text);
@@ -161,12 +169,12 @@ namespace SerialTransfer
                         logbuilder.Append(BitConverter.ToString(SendBuffer).Replace("-", " ") + Environment.NewLine);
                         logbuilder.Append("Recieved Data:" + Environment.NewLine);
 
-                        if (!SendCommand(SendBuffer.Length, SendBuffer)) return;
+                        if (!SendCommand(SendBuffer.Length, SendBuffer, logbuilder)) return;
                         logbuilder.Append(Environment.NewLine);
                         lbLog.Text = logbuilder.ToString();
                     }
 
-                    if (F2 > 0 && F1+F2 < buffer.Length)
+                    if (F2 > 0 && F1 < buffer.Length)
                     {
                         bool Fin = false;
                         Int32 Offset = 0;
@@ -190,7 +198,7 @@ namespace SerialTransfer
                             logbuilder.Append("Send Data:" + Environment.NewLine);
                             logbuilder.Append(BitConverter.ToString(SendBuffer).Replace("-", " ") + Environment.NewLine);
                             logbuilder.Append("Recieved Data:" + Environment.NewLine);
-                            if (!SendCommand(SendBuffer.Length, SendBuffer)) return;
+                            if (!SendCommand(SendBuffer.Length, SendBuffer, logbuilder)) return;
                             logbuilder.Append(Environment.NewLine);
 
                             Offset += F2;
@@ -202,10 +210,11 @@ namespace SerialTransfer
                     
                 }
                 catch { }
+                finally { sr.Close(); }
             }
         }
 
-        public Boolean SendCommand(Int32 len, Byte[] SendBuffer)
+        public Boolean SendCommand(Int32 len, Byte[] SendBuffer, StringBuilder log)
         {
             Int32 lastresp = 0;
             do
@@ -226,6 +235,7 @@ namespace SerialTransfer
                         // Under Mono a read of no bytes waits for data, so nothing is read then.
                         if (blen > 0) ComPort.Read(buf, 0, ComPort.BytesToRead);
                         if (blen > 0) resp.Add(buf);
+                        if (blen > 0) log.Append(BitConverter.ToString(buf).Replace("-", " ") + " ");
                         foreach (Byte b in buf)
                         {
                             if (b == 0x54) return true;
@@ -249,6 +259,7 @@ namespace SerialTransfer
                             if (b == 0x54) return true;
                         }
                         if (MessageBox.Show("Был получен ответ: " + BitConverter.ToString(buf.ToArray()).Replace("-", " "), "Ошибка!", MessageBoxButtons.RetryCancel) == DialogResult.Cancel) return false;
+                        lastresp = 0;
                     }
                     else
                     {
@@ -266,6 +277,7 @@ namespace SerialTransfer
 
         private void cbCOM_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ComPort.IsOpen) ComPort.Close();
             ComPort.PortName = cbCOM.Items[cbCOM.SelectedIndex].ToString();
         }
 

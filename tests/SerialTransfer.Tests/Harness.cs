@@ -79,14 +79,17 @@ namespace SerialTransfer.Tests
             }
         }
 
-        /// <summary>Runs action and returns the texts of the message boxes it showed, each answered with reply.</summary>
-        public static List<string> Messages(Action action, DialogResult reply = DialogResult.OK)
+        /// <summary>
+        /// Runs action and returns the texts of the message boxes it showed, answered in turn with
+        /// replies, the last of them over again (OK with none).
+        /// </summary>
+        public static List<string> Messages(Action action, params DialogResult[] replies)
         {
             List<string> texts = new List<string>();
             Answer(action, box =>
             {
                 texts.Add(Field<string>(box, "msgbox_text"));
-                box.DialogResult = reply;
+                box.DialogResult = replies.Length == 0 ? DialogResult.OK : replies[Math.Min(texts.Count, replies.Length) - 1];
             });
             return texts;
         }

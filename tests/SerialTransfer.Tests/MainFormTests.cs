@@ -45,9 +45,12 @@ namespace SerialTransfer.Tests
         }
 
         [Fact]
-        public void J8_PortSettingsSetThePort()
+        public void J8_PortSettingsSetThePortAlsoWhenAFlushLeftItOpen()
         {
-            MainForm form = OpenMainForm();
+            StartDevice("COM3");
+            MainForm form = FlushForm(new byte[] { 1 });
+            Field<Button>(form, "bFlush").PerformClick();
+            Assert.True(form.ComPort.IsOpen);
             ComboBox ports = Field<ComboBox>(form, "cbCOM");
             ports.SelectedIndex = ports.Items.Add("COM9");
             Field<TextBox>(form, "tbBaudRate").Text = "9600";
@@ -79,30 +82,40 @@ namespace SerialTransfer.Tests
             string log = Field<RichTextBox>(form, "lbLog").Text;
             Assert.All(packets, packet => Assert.Contains(packet, log));
             Assert.Equal(100, Field<ProgressBar>(form, "progress").Value);
+            File.Open("firmware.bin", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
 
             Assert.True(form.ComPort.IsOpen);
             form.Close();
             Assert.False(form.ComPort.IsOpen);
         }
 
-        [Fact]
-        public void J10_AnEmptyFileSendsNothing()
+        [Theory]
+        [InlineData(0, "")]
+        [InlineData(5, "48 31 01 02 03 04 0D 0A, 48 32 05 FF FF FF")]
+        public void J10_AnEmptyFileSendsNothingAndATailOfUpToF2BytesIsSent(int length, string packets)
         {
             Device device = StartDevice("COM3");
-            MainForm form = FlushForm(new byte[0]);
+            MainForm form = FlushForm(Enumerable.Range(1, length).Select(b => (byte)b).ToArray());
             Field<Button>(form, "bFlush").PerformClick();
-            Assert.Empty(device.Packets());
+            Assert.Equal(packets, string.Join(", ", device.Packets(2)));
         }
 
         [Theory]
         [InlineData("", "Ответ не был получен!")]
         [InlineData("46", "Был получен ответ: 46")]
-        public void J10_AWrongOrMissingAnswerAsksAndCancelStopsTheFlush(string answer, string message)
+        public void J10_AWrongOrMissingAnswerAsksRetrySendsAgainAndCancelStopsTheFlush(string answer, string message)
         {
             Device device = StartDevice("COM3", answer);
             MainForm form = FlushForm(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9 });
-            Assert.Equal(new[] { message }, Messages(() => Field<Button>(form, "bFlush").PerformClick(), DialogResult.Cancel));
-            Assert.Equal(new[] { "48 31 01 02 03 04 0D 0A" }, device.Packets());
+            Assert.Equal(new[] { message, message }, Messages(() => Field<Button>(form, "bFlush").PerformClick(), DialogResult.Retry, DialogResult.Cancel));
+            Assert.Equal(new[] { "48 31 01 02 03 04 0D 0A", "48 31 01 02 03 04 0D 0A" }, device.Packets(2));
+        }
+
+        [Fact]
+        public void J10_APortThatCannotBeOpenedIsReported()
+        {
+            MainForm form = FlushForm(new byte[] { 1 });
+            Assert.StartsWith("Возникла ошибка: ", Assert.Single(Messages(() => Field<Button>(form, "bFlush").PerformClick())));
         }
     }
 }

@@ -7,9 +7,10 @@
  * password and phone number to that same instance to write.
  */
 using System;
+using System.ComponentModel;
 using System.Management;
 using System.Text;
-using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using SerialTransfer.Tools;
 using NativeWifi;
@@ -43,7 +44,7 @@ namespace SerialTransfer
             }
         }
 
-        private void sendButton_Click(object sender, EventArgs e)
+        private async void sendButton_Click(object sender, EventArgs e)
         {
             // Only emptiness is checked here. The length and digits of the phone number are left
             // to the mask, whose Text holds its leading literal "5" even when nothing was typed.
@@ -75,9 +76,9 @@ namespace SerialTransfer
             serialPort.write(wifiName, wifiPasswordTextBox.Text, phoneNumberTextBox.Text);
             sendButton.Text = "Gönderiyor";
             sendButton.Enabled = false;
-            // The 5000 ms pause runs on the UI thread before the button text and enabled state are
-            // restored.
-            Thread.Sleep(5000);
+            // The button text and enabled state are restored after a 5000 ms pause, during which the
+            // window keeps painting and the disabled button takes no clicks.
+            await Task.Delay(5000);
             sendButton.Text = "Gönder";
             sendButton.Enabled = true;
         }
@@ -118,11 +119,20 @@ namespace SerialTransfer
 
         /// <summary>
         /// Appends to the existing items and never clears them, so RefreshButton_Click clears the
-        /// list first to avoid duplicates.
+        /// list first to avoid duplicates. Without a running wireless service the list stays empty
+        /// and the name can still be typed in manually.
         /// </summary>
         private void getAvailableWifiNetworks()
         {
-            WlanClient client = new WlanClient();
+            WlanClient client;
+            try
+            {
+                client = new WlanClient();
+            }
+            catch (Win32Exception)
+            {
+                return;
+            }
             foreach (WlanClient.WlanInterface wlanIface in client.Interfaces)
             {
                 Wlan.WlanAvailableNetwork[] networks = wlanIface.GetAvailableNetworkList(0);
@@ -140,9 +150,9 @@ namespace SerialTransfer
 
         private static string GetStringForSSID(Wlan.Dot11Ssid ssid)
         {
-            // Decodes only the first SSIDLength bytes of the SSID buffer. Because ASCII is used,
-            // non-ASCII bytes come out as '?'.
-            return Encoding.ASCII.GetString(ssid.SSID, 0, (int)ssid.SSIDLength);
+            // Decodes only the first SSIDLength bytes of the SSID buffer, as UTF-8, so that names
+            // with letters such as Turkish ones keep them.
+            return Encoding.UTF8.GetString(ssid.SSID, 0, (int)ssid.SSIDLength);
         }
 
         private void Entrance_Load(object sender, EventArgs e)

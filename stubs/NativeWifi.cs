@@ -2,10 +2,12 @@
  * Stand-in for the Windows WLAN service (NativeWifi), which this machine lacks, as it lacks a
  * wireless adapter. Where wlan-networks.txt is in the working directory there is one wireless
  * interface, and the networks it sees are the file's lines, each name handed over as the service
- * does: in a 32-byte SSID buffer with its length. With no such file there is no interface.
+ * does: in a 32-byte SSID buffer with its length. With no such file the service is not running, and
+ * WlanClient cannot be made, as the service's handle cannot be opened.
  */
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Text;
 
@@ -33,10 +35,17 @@ namespace NativeWifi
     public class WlanClient
     {
         const string NetworksFile = "wlan-networks.txt";
+        const int ErrorServiceNotActive = 1062;
+
+        public WlanClient()
+        {
+            if (!File.Exists(NetworksFile))
+                throw new Win32Exception(ErrorServiceNotActive);
+        }
 
         public WlanInterface[] Interfaces
         {
-            get { return File.Exists(NetworksFile) ? new WlanInterface[] { new WlanInterface() } : new WlanInterface[0]; }
+            get { return new WlanInterface[] { new WlanInterface() }; }
         }
 
         public class WlanInterface

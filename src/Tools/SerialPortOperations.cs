@@ -3,9 +3,11 @@
  * looks up Plug and Play devices whose names contain a COM port, keeps those with matching names,
  * and takes the port name from the text in parentheses to build a 9600 baud, 8N1 SerialPort.
  * mIsSerialPortConnected records that a port was built. write and getSerialConnectionStatus both
- * depend on it, so detection must run first. The port is opened only for the length of each write.
+ * depend on it, so detection must run first. The port is opened only for the length of each write,
+ * and the text goes out as UTF-8, so that a network name keeps its non-ASCII letters.
  */
 using System.Management;
+using System.Text;
 using System.Windows.Forms;
 using System.IO.Ports;
 namespace SerialTransfer.Tools
@@ -48,6 +50,7 @@ namespace SerialTransfer.Tools
                                 if (deviceName.Contains("COM"))
                                 {
                                     mSerialPort = new SerialPort(deviceName, 9600, Parity.None, 8, StopBits.One);
+                                    mSerialPort.Encoding = Encoding.UTF8;
                                     mIsSerialPortConnected = true;
                                 }
                                 else
@@ -83,8 +86,8 @@ namespace SerialTransfer.Tools
                 mSerialPort.Open();
                 // The wire format separates the fields with ';' and ends with ";;". For example,
                 // "Home;secret;5325552233;;".
-                mSerialPort.Write(wifiName + ";" + wifiPassword + ";" + telephoneNumber+";;");
-                mSerialPort.Close();
+                try { mSerialPort.Write(wifiName + ";" + wifiPassword + ";" + telephoneNumber+";;"); }
+                finally { mSerialPort.Close(); }
             }
 
             else

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,13 +38,18 @@ namespace SerialTransfer.Tests
         }
 
         [Fact]
-        public void J1_NetworksAreListedAtLoadWithTheFirstSelectedAndThePasswordShown()
+        public void J1_NetworksAreListedAtLoadWithTheFirstSelectedAndThePasswordShownAndNoneWithoutTheService()
         {
             Entrance entrance = OpenEntrance();
             ComboBox networks = Field<ComboBox>(entrance, "AutomaticComboBox");
             Assert.Equal(new[] { "HomeNet", "Office 5G" }, networks.Items.Cast<string>());
             Assert.Equal(0, networks.SelectedIndex);
             Assert.Equal('\0', Field<TextBox>(entrance, "wifiPasswordTextBox").PasswordChar);
+
+            File.Delete("wlan-networks.txt");
+            entrance = Show(new Entrance());
+            Assert.True(entrance.Visible);
+            Assert.Empty(Field<ComboBox>(entrance, "AutomaticComboBox").Items);
         }
 
         [Fact]
@@ -123,7 +129,13 @@ namespace SerialTransfer.Tests
 
             string sent = BitConverter.ToString(Encoding.ASCII.GetBytes(wifiName + ";secret;5325552233;;")).Replace("-", " ");
             Assert.Equal(new[] { sent }, device.Packets(1));
-            Assert.Equal("Gönder", Field<Button>(entrance, "sendButton").Text);
+            Button send = Field<Button>(entrance, "sendButton");
+            for (int i = 0; i < 150 && send.Text != "Gönder"; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.Equal("Gönder", send.Text);
         }
 
         [Theory]

@@ -28,6 +28,8 @@ namespace SerialTransfer.Tests
         {
             Directory.CreateDirectory(WorkDirectory);
             Directory.SetCurrentDirectory(WorkDirectory);
+            // As in Application.Run, what a form awaits goes on on the form's thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 
         static string FindRoot(string directory)

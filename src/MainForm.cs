@@ -233,9 +233,12 @@ namespace SerialTransfer
                         lastresp += ComPort.BytesToRead;
                         Int32 blen = ComPort.BytesToRead;
                         // Under Mono a read of no bytes waits for data, so nothing is read then.
-                        if (blen > 0) ComPort.Read(buf, 0, ComPort.BytesToRead);
-                        if (blen > 0) resp.Add(buf);
-                        if (blen > 0) log.Append(BitConverter.ToString(buf).Replace("-", " ") + " ");
+                        if (blen > 0)
+                        {
+                            ComPort.Read(buf, 0, ComPort.BytesToRead);
+                            resp.Add(buf);
+                            log.Append(BitConverter.ToString(buf).Replace("-", " ") + " ");
+                        }
                         foreach (Byte b in buf)
                         {
                             if (b == 0x54) return true;

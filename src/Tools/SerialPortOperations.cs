@@ -42,7 +42,7 @@ namespace SerialTransfer.Tools
                             // Trace for "USB-SERIAL CH340 (COM3)": "(" is at 17, so deviceIndex is
                             // 18, and ")" is at 22, which gives Substring(18, 4) = "COM3".
                             int deviceIndex = desc.IndexOf("(") + "(".Length;
-                            int deviceLastIndex = desc.ToString().IndexOf(")");
+                            int deviceLastIndex = desc.IndexOf(")");
                             // If there is no ")", IndexOf returns -1, so this test fails.
                             if (deviceLastIndex > deviceIndex)
                             {

@@ -99,7 +99,7 @@ namespace SerialTransfer
 
         private void showPasswordCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            isShowPasswordChecked();
+            updatePasswordChar();
 
         }
 
@@ -107,7 +107,7 @@ namespace SerialTransfer
         /// A PasswordChar of '\0' shows the text as typed. The checkbox starts checked, so the
         /// password is visible at load.
         /// </summary>
-        private void isShowPasswordChecked()
+        private void updatePasswordChar()
         {
             if (showPasswordCheckBox.Checked)
             {
@@ -158,7 +158,7 @@ namespace SerialTransfer
         private void Entrance_Load(object sender, EventArgs e)
         {
             getAvailableWifiNetworks();
-            isShowPasswordChecked();
+            updatePasswordChar();
         }
 
         /// <summary>
